@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using rallatia;
 using Microsoft.WindowsCE.Forms;
 
 namespace BRITEVIA

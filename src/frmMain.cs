@@ -354,5 +354,13 @@ namespace BRITEVIA
 		{
 			base.Dispose( disposing );
 		}
+
+		/// <summary>
+		/// The main entry point for the application.
+		/// </summary>
+		static void Main() 
+		{
+			Application.Run(new frmMain());
+		}
 	}//end frmMain class
 }//end BRITEVIA namespace
