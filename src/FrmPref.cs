@@ -311,7 +311,7 @@ namespace BRITEVIA
             this.txtNewSystemPwd.Location = new System.Drawing.Point(24, 80);
             this.txtNewSystemPwd.Size = new System.Drawing.Size(192, 22);
             this.txtNewSystemPwd.Text = "";
-            this.txtNewSystemPwd.GotFocus += new EventHandler(this.txtNewSystemPwd_GotFocus_1);
+            this.txtNewSystemPwd.GotFocus += new EventHandler(this.txtNewSystemPwd_GotFocus);
             // 
             // butCancelPwd
             // 
@@ -374,7 +374,7 @@ namespace BRITEVIA
             this.txtdbloc.Location = new System.Drawing.Point(8, 32);
             this.txtdbloc.Size = new System.Drawing.Size(176, 22);
             this.txtdbloc.Text = "";
-            this.txtdbloc.GotFocus += new EventHandler(this.txtdbloc_GotFocus_1);
+            this.txtdbloc.GotFocus += new EventHandler(this.txtdbloc_GotFocus);
             // 
             // button3
             // 

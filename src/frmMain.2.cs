@@ -828,7 +828,7 @@ namespace BRITEVIA
             this.txtboxNotes.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.txtboxNotes.Size = new System.Drawing.Size(200, 128);
             this.txtboxNotes.Text = "";
-            this.txtboxNotes.GotFocus += new System.EventHandler(this.butNotes_Click);
+            this.txtboxNotes.GotFocus += new System.EventHandler(this.txtboxNotes_gotFocus);
             this.label9.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.label9.ForeColor = System.Drawing.Color.White;
             this.label9.Location = new System.Drawing.Point(8, 8);

@@ -665,14 +665,13 @@ namespace BRITEVIA
 		private void button6_Click(object sender, System.EventArgs e)
 		{
 			Utils.resetTimer(ref FrmPref.systemTimer);
-			// This check tests comboBox6, but the app name is read from cboDelete.
 			if(comboBox6.SelectedIndex != 0)
 			{
 				button6.Enabled = false;
 				button6.Text = "Deleting...";
 
-				string appName = en.encryptA(cboDelete.Text);
-				string catName = en.encryptA(comboBox6.Text);
+				string appName = en.encryptA(comboBox6.Text);
+				string catName = en.encryptA(cboDelete.Text);
 
 				// Password entries are removed before the app record, and both take the encrypted
 				// names.

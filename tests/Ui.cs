@@ -8,6 +8,7 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Timer = System.Windows.Forms.Timer;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -23,6 +24,7 @@ namespace BRITEVIA.Tests
 		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 		public static readonly Encrypt En = new Encrypt();
 
+		static readonly List<Timer> timers = new List<Timer>();
 		static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
 
 		/// <summary>
@@ -56,9 +58,10 @@ namespace BRITEVIA.Tests
 				finally
 				{
 					FullVersion(false);
+					foreach (Timer timer in timers)
+						timer.Enabled = false;
 					foreach (Form form in new ArrayList(Application.OpenForms))
-						form.Dispose();
-					Application.DoEvents();
+						form.Hide();
 					done.Set();
 				}
 			});
@@ -85,6 +88,7 @@ namespace BRITEVIA.Tests
 		public static frmMain Open()
 		{
 			frmMain main = new frmMain();
+			timers.Add(FrmPref.systemTimer);
 			main.Show();
 			return main;
 		}
@@ -172,7 +176,7 @@ namespace BRITEVIA.Tests
 		public static List<string> Answer(Action action, params string[] buttons)
 		{
 			List<string> said = new List<string>();
-			System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer();
+			Timer watch = new Timer();
 			watch.Interval = 50;
 			watch.Tick += delegate
 			{
@@ -204,7 +208,7 @@ namespace BRITEVIA.Tests
 		public static bool RunsToEnd(Form form, int milliseconds)
 		{
 			bool stopped = false;
-			System.Windows.Forms.Timer limit = new System.Windows.Forms.Timer();
+			Timer limit = new Timer();
 			limit.Interval = milliseconds;
 			limit.Tick += delegate { stopped = true; limit.Stop(); Application.ExitThread(); };
 			limit.Start();
