@@ -568,6 +568,7 @@ namespace BRITEVIA
 
                 //Remove it from list
                 cboFieldsManage.Items.RemoveAt(cboFieldsManage.SelectedIndex);
+                ((frmMain)Owner).comboBox1.Items.Remove(strDeleteText);
                 // The selection goes back to the placeholder so a second tap on Delete cannot
                 // remove the neighbouring field.
                 cboFieldsManage.SelectedIndex = 0;

@@ -87,6 +87,7 @@ namespace BRITEVIA
 			// fp.cboFieldsManage belongs to another form held in fp. That form must already be
 			// constructed here, or the field list cannot be filled.
 			this.cboboxfields = new ComboBox[] { comboBox1, fp.cboFieldsManage };
+			fp.Owner = this;
 			this.buttonNames = new Button[] { butAddMore, buttAddUpdate };
 			loadFormData();
 			px.LoadCats(ref this.listCats,ref this.cboboxcats);

@@ -46,7 +46,7 @@ namespace BRITEVIA.Tests
 				Type(main, "txtField2Add", "f2");
 				Type(main, "txtField3Add", "f3");
 				Click(main, "buttonNotes_Click_1");
-				Focus(main, "txtboxNotes");
+				Raise(main, "txtboxNotes", "OnGotFocus");
 				Assert.True(Get<Panel>(main, "panelNotes").Visible);
 				Type(main, "txtboxNotes", "my note");
 				Click(main, "butNotes_Click");
@@ -353,7 +353,7 @@ namespace BRITEVIA.Tests
 				frmMain main = Start();
 				TextBox userId = Get<TextBox>(main, "txtUserIdAdd");
 				userId.Text = "hello world";
-				Focus(main, "txtUserIdAdd");
+				Raise(main, "txtUserIdAdd", "OnGotFocus");
 				userId.Select(6, 5);
 				Click(main, "mnuMainCopy_Click");
 				Assert.Equal("world", Clipboard.GetText());
@@ -362,7 +362,7 @@ namespace BRITEVIA.Tests
 				Assert.Equal("world", userId.Text);
 				Assert.Equal("hello ", Clipboard.GetText());
 
-				Focus(main, "txtPassAdd");
+				Raise(main, "txtPassAdd", "OnGotFocus");
 				Type(main, "txtPassAdd", "x");
 				Click(main, "mnuMainPaste_Click");
 				Assert.Equal("hello x", Text(main, "txtPassAdd"));

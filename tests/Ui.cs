@@ -162,11 +162,11 @@ namespace BRITEVIA.Tests
 		}
 
 		/// <summary>
-		/// Gives the control the focus as far as its GotFocus handlers are concerned.
+		/// Raises one of the control's events as the user's action does: "OnGotFocus", "OnClick".
 		/// </summary>
-		public static void Focus(object form, string field)
+		public static void Raise(object form, string field, string onEvent)
 		{
-			typeof(Control).GetMethod("OnGotFocus", Any).Invoke(Get<Control>(form, field), new object[] { EventArgs.Empty });
+			typeof(Control).GetMethod(onEvent, Any).Invoke(Get<Control>(form, field), new object[] { EventArgs.Empty });
 		}
 
 		/// <summary>
