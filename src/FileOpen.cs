@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 
 namespace BRITEVIA
@@ -9,7 +8,7 @@ namespace BRITEVIA
 	/// </summary>
 	public class FileOpen
 	{
-		private static string programFolder = AppDomain.CurrentDomain.BaseDirectory;
+		private static string programFolder = Path.GetDirectoryName(typeof(FileOpen).Assembly.Location) + Path.DirectorySeparatorChar;
 		private static string locationFile = Path.Combine(programFolder, "BRITEVIA.loc");
 
 		/// <summary>

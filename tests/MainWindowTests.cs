@@ -164,10 +164,10 @@ namespace BRITEVIA.Tests
 				Get<TextBox>(main, "txtBox1").Text = "extra";
 				Type(main, "txtField3Add", "f3");
 				AddEntry(main, "Undefined", "Bank", "joe", "pw1", "my note");
-				AddEntry(main, "Undefined", "Mail", "ann", "pw2", "");
+				AddEntry(main, "Undefined", "Mail & <Ü's \"box\">", "ann", "pw2", "");
 
 				Pick(main, "cboSearchCat", "Undefined");
-				Assert.Equal(new[] { "Select Application...", "Bank", "Mail" }, Items(main, "cboboxSearchApps"));
+				Assert.Equal(new[] { "Select Application...", "Bank", "Mail & <Ü's \"box\">" }, Items(main, "cboboxSearchApps"));
 				Pick(main, "cboboxSearchApps", "Bank");
 				Assert.Equal("User Id", Get<Label>(main, "lblSearchUser").Text);
 				Assert.Equal("joe", Text(main, "txtboxSearchUI"));
@@ -178,7 +178,7 @@ namespace BRITEVIA.Tests
 				Assert.Equal("extra", Text(main, "txtboxSearchF2"));
 				Assert.Equal("my note", Text(main, "txtNotes"));
 
-				Pick(main, "cboboxSearchApps", "Mail");
+				Pick(main, "cboboxSearchApps", "Mail & <Ü's \"box\">");
 				Assert.Equal("ann", Text(main, "txtboxSearchUI"));
 				Assert.Equal("", Text(main, "txtboxSearchF1"));
 				Assert.Equal("", Text(main, "txtNotes"));

@@ -37,6 +37,20 @@ namespace BRITEVIA.Tests
 			});
 		}
 
+		[Fact]
+		public void WithoutAStoredLocationTheDataFileLiesBesideTheProgram()
+		{
+			Run(() =>
+			{
+				string programFolder = Path.GetDirectoryName(typeof(frmMain).Assembly.Location);
+				NewDataFolder();
+				File.Delete(Path.Combine(programFolder, "BRITEVIA.loc"));
+				File.Delete(Path.Combine(programFolder, clsParseXML.m_strFileName));
+				Open();
+				Assert.True(File.Exists(Path.Combine(programFolder, clsParseXML.m_strFileName)));
+			});
+		}
+
 		static void StartedDaysAgo(int days)
 		{
 			NewDataFolder();
