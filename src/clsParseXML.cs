@@ -31,9 +31,10 @@ namespace BRITEVIA
 		public XmlDocument getConnected()
 		{
 			XmlDocument doc = new XmlDocument();
-			if (File.Exists(dataFile()))
+			string path = dataFile();
+			if (File.Exists(path))
 			{
-				doc.Load(dataFile());
+				doc.Load(path);
 				return doc;
 			}
 			doc.AppendChild(doc.CreateElement(FieldNms.ROOT));
@@ -46,26 +47,27 @@ namespace BRITEVIA
 			settings.SetAttribute("trial", en.encryptA(DateTime.Today.ToString("yyyy-MM-dd")));
 			settings.SetAttribute("syspwd", en.encryptA("FALSE"));
 			settings.SetAttribute("password", "");
-			doc.Save(dataFile());
+			doc.Save(path);
 			return doc;
 		}
 
 		#region Loading into the forms
 		public void LoadCats(ref ListBox listbox, ref ComboBox[] cboboxes)
 		{
-			foreach (XmlNode cat in select(getConnected(), "CATEGORIES/CATEGORY"))
+			XmlNode[] cats = select(getConnected(), "CATEGORIES/CATEGORY");
+			foreach (XmlNode cat in cats)
 				listbox.Items.Add(en.decryptA(cat.InnerText));
-			fill(cboboxes, "CATEGORIES/CATEGORY");
+			fill(cboboxes, cats);
 		}
 
 		public void LoadFields(ref ComboBox[] cboboxes)
 		{
-			fill(cboboxes, "FIELDS/FIELD");
+			fill(cboboxes, select(getConnected(), "FIELDS/FIELD"));
 		}
 
 		public void LoadApps(ref ComboBox[] cboboxes, string cat)
 		{
-			fill(cboboxes, "APPLICATIONS/APPLICATION[@category='" + cat + "']");
+			fill(cboboxes, select(getConnected(), "APPLICATIONS/APPLICATION[@category='" + cat + "']"));
 		}
 
 		/// <summary>
@@ -236,9 +238,9 @@ namespace BRITEVIA
 			return nodes;
 		}
 
-		private void fill(ComboBox[] cboboxes, string path)
+		private void fill(ComboBox[] cboboxes, XmlNode[] names)
 		{
-			foreach (XmlNode node in select(getConnected(), path))
+			foreach (XmlNode node in names)
 			{
 				foreach (ComboBox cb in cboboxes)
 					cb.Items.Add(en.decryptA(node.InnerText));
