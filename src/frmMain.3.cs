@@ -89,6 +89,10 @@ namespace BRITEVIA
 			this.cboboxfields = new ComboBox[] { comboBox1, fp.cboFieldsManage };
 			fp.Owner = this;
 			this.buttonNames = new Button[] { butAddMore, buttAddUpdate };
+			foreach (Panel panel in new Panel[] { panel1, panel3 })
+				foreach (Control ctl in panel.Controls)
+					if (ctl is Label)
+						ctl.MouseDown += new MouseEventHandler(this.lbl_MouseDown);
 			loadFormData();
 			px.LoadCats(ref this.listCats,ref this.cboboxcats);
 			px.LoadFields(ref this.cboboxfields);
@@ -309,6 +313,17 @@ namespace BRITEVIA
 				this.panelLabel.Left = 13;
 				this.setLabelText(ref this.lblField18);
 			} // 23
+		}
+		// On the handheld a tap on a label goes through to the panel beneath; on the desktop
+		//  the label takes it, so it is handed on to its panel's handler at the panel's point.
+		private void lbl_MouseDown(object sender, MouseEventArgs e)
+		{
+			Label lbls = (Label)sender;
+			MouseEventArgs pe = new MouseEventArgs(e.Button, e.Clicks, lbls.Left + e.X, lbls.Top + e.Y, e.Delta);
+			if (lbls.Parent == this.panel1)
+				this.label_Click(this.panel1, pe);
+			else
+				this.update_label_Click(this.panel3, pe);
 		}
 		// Wherever a label is clicked, this method is called.  It finds out 
 		//  which label was clicked and displays its text in a panel

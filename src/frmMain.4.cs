@@ -264,6 +264,7 @@ namespace BRITEVIA
 
             lblFieldName.Font = new Font("Tahoma", 9, FontStyle.Bold);
             lblFieldName.ForeColor = Color.White;
+            lblFieldName.MouseDown += new MouseEventHandler(this.lbl_MouseDown);
 
             if (buttonName.Equals("ADD"))
                 lbs_al_add.Add(lblFieldName);

@@ -102,14 +102,14 @@ namespace BRITEVIA.Tests
 			Run(() =>
 			{
 				frmMain main = Start();
-				Click(main, "label_Click", Tap(70));
+				Raise(main, "label1", "OnMouseDown", Tap(4));
 				Assert.True(Get<Panel>(main, "panelLabel").Visible);
 				Assert.Equal("User Id", Text(main, "txtBoxLableUpdate"));
 				Type(main, "txtBoxLableUpdate", "Login");
 				Click(main, "butUseName_Click");
 				Assert.False(Get<Panel>(main, "panelLabel").Visible);
 
-				Click(main, "label_Click", Tap(100));
+				Raise(main, "label2", "OnMouseDown", Tap(4));
 				Type(main, "txtBoxLableUpdate", "PIN");
 				SaysFullVersionOnly(main, "butAddField_Click");
 				FullVersion(true);
@@ -118,7 +118,7 @@ namespace BRITEVIA.Tests
 				Assert.Contains("PIN", Items(main, "comboBox1"));
 				Assert.Contains("PIN", Items(Get<FrmPref>(main, "fp"), "cboFieldsManage"));
 
-				Click(main, "label_Click", Tap(130));
+				Raise(main, "label3", "OnMouseDown", Tap(4));
 				Pick(main, "comboBox1", "PIN");
 				Assert.Equal("PIN", Text(main, "txtBoxLableUpdate"));
 				Click(main, "butUseName_Click");
@@ -129,12 +129,16 @@ namespace BRITEVIA.Tests
 
 				Pick(main, "cboUpdateCat", "Undefined");
 				Pick(main, "cboUpdateApps", "Bank");
-				Click(main, "update_label_Click", Tap(100));
+				Raise(main, "lblUpdateID", "OnMouseDown", Tap(4));
 				Assert.Equal("Login", Text(main, "txtBoxLableUpdate"));
 				Type(main, "txtBoxLableUpdate", "Name");
 				Click(main, "butUseName_Click");
 				Click(main, "button10_Click");
 				Assert.Equal(new[] { "Name", "joe", "PIN", "pw", "PIN", "1234" }, Stored(Pwds));
+
+				Click(main, "buttAddUpdate_Click");
+				Raise(main, "lblField1", "OnMouseDown", Tap(4));
+				Assert.Equal(Text(main, "lblField1"), Text(main, "txtBoxLableUpdate"));
 			});
 		}
 

@@ -154,7 +154,7 @@ namespace BRITEVIA.Tests
 		}
 
 		/// <summary>
-		/// A tap at height y, as a panel's MouseDown hands it on.
+		/// A tap at height y in a control, as its MouseDown hands it on.
 		/// </summary>
 		public static MouseEventArgs Tap(int y)
 		{
@@ -162,11 +162,12 @@ namespace BRITEVIA.Tests
 		}
 
 		/// <summary>
-		/// Raises one of the control's events as the user's action does: "OnGotFocus", "OnClick".
+		/// Raises one of the control's events as the user's action does: "OnGotFocus", "OnClick",
+		/// "OnMouseDown" with a Tap.
 		/// </summary>
-		public static void Raise(object form, string field, string onEvent)
+		public static void Raise(object form, string field, string onEvent, EventArgs e = null)
 		{
-			typeof(Control).GetMethod(onEvent, Any).Invoke(Get<Control>(form, field), new object[] { EventArgs.Empty });
+			typeof(Control).GetMethod(onEvent, Any).Invoke(Get<Control>(form, field), new object[] { e ?? EventArgs.Empty });
 		}
 
 		/// <summary>
