@@ -674,11 +674,11 @@ namespace BRITEVIA
         private void button1_Click(object sender, EventArgs e)
         {
             openFileDialog1.Filter = "Database File (*.dat)|*.dat";
-            openFileDialog1.ShowDialog();
-            string strFileName = openFileDialog1.FileName.ToString();
+            DialogResult result = openFileDialog1.ShowDialog();
+            string strFileName = result == DialogResult.OK ? openFileDialog1.FileName.ToString() : "";
 
             int intLength = strFileName.Length;
-            // Any path shorter than 10 characters, including an empty one after a cancelled
+            // Any path shorter than 10 characters, including the empty one of a cancelled
             // dialog, leaves the box unchanged.
             if (intLength >= 10)
             {
@@ -692,8 +692,8 @@ namespace BRITEVIA
             ip.Enabled = false;
             if (!demo.isTheDemo())
             {
-                //reset file location
-                int intLength = txtdbloc.Text.Length - clsParseXML.m_strFileName.Length;
+                //reset file location: the folder up to its last separator
+                int intLength = txtdbloc.Text.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
                 string strNewDir = txtdbloc.Text.Substring(0, intLength);
 
                 //write to file
@@ -851,10 +851,13 @@ namespace BRITEVIA
                 // Each change saves both the flag and the current minutes, so the two stored
                 // values stay in step.
                 px.updatePref(en.encryptA("TRUE"), en.encryptA(numericUpDown1.Text));
-                systemTimer.Enabled = false;
             }
             else
                 px.updatePref( en.encryptA("FALSE"), en.encryptA(numericUpDown1.Text));
+            // The idle timer follows the box at once; resetTimer restarts it only while timing
+            // out is on.
+            Utils.setIsTimingOut(checkBox1.Checked);
+            systemTimer.Enabled = checkBox1.Checked;
         }
 
         private void FrmPref_Closed(object sender, EventArgs e)

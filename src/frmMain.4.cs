@@ -497,10 +497,7 @@ namespace BRITEVIA
                         // new names so renames of the app or category carry over.
                         px.updateApps(origAppName, appname, cat_name, origCatName);
                         px.updatePwd(ref addedValues_update, cat_name, notes, origAppName, appname, origCatName);
-                        // This resets the add-side scroll bar, button and panel (vScrollBar1,
-                        // butAddMore, panel1), not the update panel, while the update-side lists
-                        // are disposed.
-                        this.clearNewFields(ref lbs_al_update, ref tbox_al_update, ref vScrollBar1, ref butAddMore, ref panel1);
+                        this.clearNewFields(ref lbs_al_update, ref tbox_al_update, ref vScrollBar3, ref buttAddUpdate, ref panel3);
                         Utils.disposeControls(ref al_std_txt_elms, ref al_std_scroll_elms, ref al_label, ref al_texbox, ref al_texbox_u, ref al_label_u, ref buttonNames, ref tbox_al_add, ref tbox_al_update, ref lbs_al_add, ref lbs_al_update, ref al_note_pictures);
                         this.clearLabelFields();
                         // The application list is rebuilt to its placeholder so a renamed app does

@@ -653,6 +653,9 @@ namespace BRITEVIA
 				cboboxSearchApps.Items.Add(appname);
 				cboboxSearchApps.SelectedIndex = 1;
 				tabControl2.SelectedIndex = 0;
+				// The change of cboboxSearchApps may have filled the page already.
+				Utils.disposeControls(ref al_std_txt_elms, ref al_std_scroll_elms, ref al_label, ref al_texbox, ref al_texbox_u, ref al_label_u, ref buttonNames, ref tbox_al_add, ref tbox_al_update, ref lbs_al_add, ref lbs_al_update, ref al_note_pictures);
+				clearLabelFields();
 				fillFieldsXml(appname,catname);
 			}
 		}

@@ -307,11 +307,11 @@ namespace BRITEVIA
 				panel6.Left = 13;
 				panel6.Visible = true;
 				label10.Text = "Importing Passwords.... \n\nThis could take a few minutes depending on the size of the import, please be patient. This may cause your PDA to not respond while the import is in process.\n\nNOTE: This is a one time import. Once you have imported it is not recommended that you do it again.";
-				openFileDialog1.ShowDialog(); 
+				DialogResult result = openFileDialog1.ShowDialog(); 
 
-				fileName = openFileDialog1.FileName;
+				fileName = result == DialogResult.OK ? openFileDialog1.FileName : "";
 			
-				// FileName stays empty when the dialog is cancelled, so in that case the progress
+				// fileName stays empty when the dialog is cancelled, so in that case the progress
 				// panel is hidden again and nothing is imported.
 				if (!fileName.Equals(""))
 				{

@@ -335,10 +335,13 @@ namespace BRITEVIA.Tests
 				SaysFullVersionOnly(main, "menuItem12_Click_1");
 				FullVersion(true);
 				Get<OpenFileDialog>(main, "openFileDialog1").FileName = export;
-				Said(() => Click(main, "menuItem12_Click_1"), "Open");
-				DateTime until = DateTime.Now.AddSeconds(10);
-				while (Get<Panel>(main, "panel6").Visible && DateTime.Now < until)
-					Application.DoEvents();
+				foreach (string button in new[] { "Open", "Cancel" })
+				{
+					Said(() => Click(main, "menuItem12_Click_1"), button);
+					DateTime until = DateTime.Now.AddSeconds(10);
+					while (Get<Panel>(main, "panel6").Visible && DateTime.Now < until)
+						Application.DoEvents();
+				}
 
 				Assert.Equal(new[] { "Undefined", "Imported" }, Items(main, "listCats"));
 				Assert.Equal(new[] { "Bank", "Shop" }, Stored("APPLICATIONS/APPLICATION"));

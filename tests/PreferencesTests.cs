@@ -26,6 +26,8 @@ namespace BRITEVIA.Tests
 				Click(main, "menuItem7_Click");
 				Assert.True(fp.Visible && fp.paneldbmgt.Visible);
 				Assert.Equal(folder + "BRITEVIA.dat", fp.txtdbloc.Text);
+				Said(() => Click(fp, "button1_Click"), "Cancel");
+				Assert.Equal(folder + "BRITEVIA.dat", fp.txtdbloc.Text);
 
 				string other = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
 				Directory.CreateDirectory(other);
@@ -42,6 +44,10 @@ namespace BRITEVIA.Tests
 				new clsParseXML().AddNewCat(En.encryptA("Elsewhere"));
 				Assert.Contains("Elsewhere", Items(Open(), "listCats"));
 				Assert.DoesNotContain(En.encryptA("Elsewhere"), File.ReadAllText(folder + "BRITEVIA.dat"));
+
+				fp.txtdbloc.Text = folder;
+				Said(() => Click(fp, "butDBLoc_Click"));
+				Assert.Equal(folder, new FileOpen().readFile());
 			});
 		}
 
@@ -101,6 +107,11 @@ namespace BRITEVIA.Tests
 				Raise(fp, "checkBox1", "OnClick");
 				Assert.Equal("FALSE", En.decryptA(Setting("timer")));
 				Assert.Equal("7", En.decryptA(Setting("minutes")));
+				Click(main, "tabControl2_SelectedIndexChanged");
+				Assert.False(FrmPref.systemTimer.Enabled);
+				Raise(fp, "checkBox1", "OnClick");
+				Assert.True(FrmPref.systemTimer.Enabled);
+				Raise(fp, "checkBox1", "OnClick");
 				frmMain next = Open();
 				Assert.False(FrmPref.systemTimer.Enabled);
 				Click(next, "menuItem10_Click");
