@@ -131,8 +131,8 @@ namespace BRITEVIA
         /// <summary>
         /// Creates one extra-field text box below the last one in the add or update panel and moves
         /// the "add more" button under it. buttonName "ADD" selects the add-side position, counter
-        /// and list; any other value uses the update side. dd is shared by both sides, so it picks
-        /// the GotFocus handler by creation order, not by panel.
+        /// and list; any other value uses the update side. dynamicTextCount is shared by both
+        /// sides, so it picks the GotFocus handler by creation order, not by panel.
         /// </summary>
         private void createTxtBox(ref TextBox txtBoxName, ref Panel panelName, ref Button buttonNames, ref VScrollBar scrollBar, string buttonName)
         {
@@ -159,9 +159,9 @@ namespace BRITEVIA
             else
                 buttonNames.Location = new Point(0, updateLastPosTxtBox + 20);
 
-            // dd only gets a handler for values 1 to 18. Any other value leaves the new box
-            // without a GotFocus handler, yet dd is still incremented below.
-            switch (dd)
+            // dynamicTextCount only gets a handler for values 1 to 18. Any other value leaves the
+            // new box without a GotFocus handler, yet dynamicTextCount is still incremented below.
+            switch (dynamicTextCount)
             {
                 case 1:
                     txtBoxName.GotFocus += new System.EventHandler(this.dynamictext_gotFocus1);
@@ -232,9 +232,9 @@ namespace BRITEVIA
                 updateLastPosTxtBox = updateLastPosTxtBox + 32;
                 updatetxtboxcount++;
             }
-            // dd is never reset in clearNewFields, so it keeps counting across add and update
-            // sessions.
-            dd++;            
+            // dynamicTextCount is never reset in clearNewFields, so it keeps counting across add
+            // and update sessions.
+            dynamicTextCount++;            
         }
 
         /// <summary>
@@ -628,17 +628,17 @@ namespace BRITEVIA
         /// 
         /// Point of access: Private...
         /// 
-        /// An odd z creates the text box selected by dd,
-        /// an even z creates the label selected by ll.
+        /// An odd matchCount creates the text box selected by dynamicTextCount,
+        /// an even matchCount creates the label selected by dynamicLabelCount.
         /// 
         /// </summary>
         /// <param name="dbstrings"> Values from a single item in database</param>
-        /// <param name="z">The ref used to detrmine if it was a label or a text box</param>        
-        private void createControlsUpdate(string dbstrings, ref int z)
+        /// <param name="matchCount">The ref used to detrmine if it was a label or a text box</param>        
+        private void createControlsUpdate(string dbstrings, ref int matchCount)
         {
-            if (z % 2 != 0)
+            if (matchCount % 2 != 0)
             {
-                switch (dd)
+                switch (dynamicTextCount)
                 {
                     case 1:
                         txtBox1 = new TextBox();
@@ -714,9 +714,9 @@ namespace BRITEVIA
                         break;
                 }
             }
-            else if (z % 2 == 0)
+            else if (matchCount % 2 == 0)
             {
-                switch (ll)
+                switch (dynamicLabelCount)
                 {
                     case 1:
                         lblField1 = new Label();

@@ -28,7 +28,7 @@ namespace BRITEVIA
 				if (!listCats.Text.Equals(""))
 				
 				{
-					// The "Undefined" category may not be renamed. deleteFields applies the same
+					// The "Undefined" category may not be renamed. deleteCategory applies the same
 					// rule to deletion.
 					if (!listCats.Text.Equals("Undefined"))
 					{
@@ -98,14 +98,14 @@ namespace BRITEVIA
 		private void butDeleteCat_Click(object sender, System.EventArgs e)
 		{
 	
-			// An empty selection is rejected here. deleteFields has no such check, so the other
+			// An empty selection is rejected here. deleteCategory has no such check, so the other
 			// delete command reaches it without one.
 			if (!listCats.Text.Equals(""))
 			{
 				butDeleteCat.Enabled = false;
 				butDeleteCat.Text = "Deleting...";
 				Utils.resetTimer(ref FrmPref.systemTimer);
-				deleteFields();	
+				deleteCategory();	
 				butDeleteCat.Enabled = true;
 				butDeleteCat.Text = "Delete";
 			}
@@ -236,7 +236,7 @@ namespace BRITEVIA
 			ae.setActive(txtCatChange);
 		}
 
-		private void deleteFields()
+		private void deleteCategory()
 		{
 			// The "Undefined" category is never removed, whichever delete command calls this
 			// method.
@@ -259,7 +259,7 @@ namespace BRITEVIA
 
 		private void menuItem12_Click(object sender, System.EventArgs e)
 		{
-			deleteFields();
+			deleteCategory();
 		}
 
 		private void menuItem6_Click(object sender, System.EventArgs e)

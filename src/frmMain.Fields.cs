@@ -9,12 +9,12 @@ namespace BRITEVIA
 	public partial class frmMain : System.Windows.Forms.Form
 	{
 		/// <summary>
-		/// Places a dynamic update text box at the current yu position and wires its focus handler
-		/// by the running counter dd. Only counters 1 to 18 get a handler; a box created past 18
-		/// gets none and never activates the input panel.
+		/// Places a dynamic update text box at the current loadedPosTxtBox position and wires its
+		/// focus handler by the running counter dynamicTextCount. Only counters 1 to 18 get a
+		/// handler; a box created past 18 gets none and never activates the input panel.
 		/// </summary>
 		private void createtextbox(ref TextBox tb, string dbstrings){
-			tb.Location = new Point(xu, yu);
+			tb.Location = new Point(loadedLeftTxtBox, loadedPosTxtBox);
 			tb.Text = dbstrings;
 			tb.Width = 188;
 			tb.Height = 18;
@@ -24,9 +24,9 @@ namespace BRITEVIA
 			vScrollBar3.Maximum = vScrollBar3.Maximum + 32;
 			panel3.Controls.Add(tb);
             // Keeps the add/update button directly under the newest box, 20 pixels below its top.
-            buttAddUpdate.Location = new Point(0, yu + 20);
+            buttAddUpdate.Location = new Point(0, loadedPosTxtBox + 20);
 			tb.ContextMenu = contextMenu1;
-			switch(dd)
+			switch(dynamicTextCount)
 			{
 				case 1:
 					tb.GotFocus += new System.EventHandler(dynamictext_gotFocus1);
@@ -84,11 +84,11 @@ namespace BRITEVIA
 					break;
 			}
 				
-			// Advancing yu, the stored last position and dd together keeps the next box, its
-			// handler and the button in step.
-			yu += 32;
-			updateLastPosTxtBox = yu;
-			dd += 1;
+			// Advancing loadedPosTxtBox, the stored last position and dynamicTextCount together keeps
+			// the next box, its handler and the button in step.
+			loadedPosTxtBox += 32;
+			updateLastPosTxtBox = loadedPosTxtBox;
+			dynamicTextCount += 1;
 		}
 		/// <summary>
 		/// Adds a dynamic update label with a bullet picture to its left. The label sits 12 pixels
@@ -96,7 +96,7 @@ namespace BRITEVIA
 		/// </summary>
 		private void createlabels(ref System.Windows.Forms.Label lbs, string dbstrings){
 			System.Windows.Forms.PictureBox pb = new PictureBox();
-			lbs.Location = new System.Drawing.Point(xxu + 12, yyu);
+			lbs.Location = new System.Drawing.Point(loadedLeftLbl + 12, loadedPosLbl);
 			lbs.Font = new System.Drawing.Font("Tahoma", 9, System.Drawing.FontStyle.Bold);
 			lbs.ForeColor = System.Drawing.Color.White;
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmMain));
@@ -104,7 +104,7 @@ namespace BRITEVIA
             // renaming that designer control breaks this lookup.
             pb.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox14.Image")));
             pb.Size = new Size(10, 11);
-			pb.Location = new Point(0, yyu+2);
+			pb.Location = new Point(0, loadedPosLbl+2);
 			lbs.Text = dbstrings;
 			lbs.Width = 192;
 			lbs.Height = 14;
@@ -112,22 +112,23 @@ namespace BRITEVIA
 			al_label_u.Add(lbs);
 			panel3.Controls.Add(lbs);
 			panel3.Controls.Add(pb);
-			yyu += 32;
-			updateLastPosLbl = yyu;
-			ll += 1;
+			loadedPosLbl += 32;
+			updateLastPosLbl = loadedPosLbl;
+			dynamicLabelCount += 1;
 			updateFieldcount ++;
 			updatetxtboxcount ++;
 		}		
 		/// <summary>
-		/// Values arrive in label, value order: an even z makes a label and an odd z a read-only
-		/// text box, each column with its own y cursor. Example: z = 2 gives a label at yy = 226,
-		/// then z = 3 gives a box at y = 240.
+		/// Values arrive in label, value order: an even matchCount makes a label and an odd
+		/// matchCount a read-only text box, each column with its own y cursor. Example: matchCount
+		/// = 2 gives a label at searchPosLbl = 226, then matchCount = 3 gives a box at
+		/// searchPosTxtBox = 240.
 		/// </summary>
-		private void createControls(string dbstrings, ref int z){
-				if(z % 2 == 0)
+		private void createControls(string dbstrings, ref int matchCount){
+				if(matchCount % 2 == 0)
 				{
 					Label lbs = new System.Windows.Forms.Label();
-					lbs.Location = new System.Drawing.Point(xx, yy);
+					lbs.Location = new System.Drawing.Point(searchLeftLbl, searchPosLbl);
 					lbs.Font = new System.Drawing.Font("Tahoma", 9, System.Drawing.FontStyle.Bold);
 					lbs.ForeColor = System.Drawing.Color.White;
 
@@ -136,12 +137,12 @@ namespace BRITEVIA
 					lbs.Height = 14;
 					al_label.Add(lbs);
 					panel2.Controls.Add(lbs);
-					yy += 32;
+					searchPosLbl += 32;
 				}
 				else
 				{
 					TextBox tb = new System.Windows.Forms.TextBox();
-					tb.Location = new Point(x, y);
+					tb.Location = new Point(searchLeftTxtBox, searchPosTxtBox);
 					tb.Text = dbstrings;
 					tb.ReadOnly = true;
 					tb.Width = 188;
@@ -149,7 +150,7 @@ namespace BRITEVIA
 					al_texbox.Add(tb);
 					vScrollBar2.Maximum = vScrollBar2.Maximum + 32;
 					panel2.Controls.Add(tb);
-					y += 32;
+					searchPosTxtBox += 32;
 				}
 		}
 		/// <summary>
@@ -162,16 +163,16 @@ namespace BRITEVIA
 			lastPosTxtBox = 240;
 			lastPosLbl = 226;
 			Fieldcount = 4;
-			yy = 226;
-			y = 240;
-			x = 0;
-			xx = 0;
-			yyu = 226;
-			yu = 240;
-			xu = 0;
-			xxu =0;
-			dd = 1;
-			ll = 1;
+			searchPosLbl = 226;
+			searchPosTxtBox = 240;
+			searchLeftTxtBox = 0;
+			searchLeftLbl = 0;
+			loadedPosLbl = 226;
+			loadedPosTxtBox = 240;
+			loadedLeftTxtBox = 0;
+			loadedLeftLbl =0;
+			dynamicTextCount = 1;
+			dynamicLabelCount = 1;
 			updatetxtboxcount = 1;
 			updateLastPosLbl = 226;
 			updateLastPosTxtBox = 240;
@@ -472,7 +473,7 @@ namespace BRITEVIA
 		private void butUseName_Click(object sender, System.EventArgs e)
 		{
 			ip.Enabled = false;
-			getLabelText(txtBoxLableUpdate.Text);
+			setEditedLabelText(txtBoxLableUpdate.Text);
 			panelLabel.Visible = false;
 			comboBox1.SelectedIndex = 0;
 		}
@@ -538,77 +539,77 @@ namespace BRITEVIA
 			try
 			{
 				XmlDocument doc = px.getConnected();
-				XmlNodeList OrderNode = doc.GetElementsByTagName(FieldNms.PASSWORDS);
+				XmlNodeList passwordsNodes = doc.GetElementsByTagName(FieldNms.PASSWORDS);
 
-				// dym starts at 2 so that, when i3 reaches 11, the eleventh match gets an even
-				// number and becomes a label. From then on the matches alternate between label and
-				// box.
-				int dym= 2;
-				int i3 = 1;
+				// matchCount starts at 2 so that, when slot reaches 11, the eleventh match gets an
+				// even number and becomes a label. From then on the matches alternate between label
+				// and box.
+				int matchCount= 2;
+				int slot = 1;
 				appName = en.encryptA(appName);
 				catName = en.encryptA(catName);
-				for(int x = 0; x < OrderNode[0].ChildNodes.Count; x++)
+				for(int x = 0; x < passwordsNodes[0].ChildNodes.Count; x++)
 				{
-					string strInputKey   = OrderNode[0].ChildNodes[x].InnerText;
-					string catNameXml = OrderNode[0].ChildNodes[x].Attributes[0].InnerText;
-					string appNameXml = OrderNode[0].ChildNodes[x].Attributes[1].InnerText;
-					string strNotes	= OrderNode[0].ChildNodes[x].Attributes[2].InnerText;
+					string strLabelOrValue   = passwordsNodes[0].ChildNodes[x].InnerText;
+					string catNameXml = passwordsNodes[0].ChildNodes[x].Attributes[0].InnerText;
+					string appNameXml = passwordsNodes[0].ChildNodes[x].Attributes[1].InnerText;
+					string strNotes	= passwordsNodes[0].ChildNodes[x].Attributes[2].InnerText;
 
 					if(appNameXml.Equals(appName) && catNameXml.Equals(catName))
 					{
-						switch(i3)
+						switch(slot)
 						{
 							case 1:
-								lblSearchUser.Text = en.decryptA(strInputKey);
-								i3++;
+								lblSearchUser.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 2:
-								txtboxSearchUI.Text = en.decryptA(strInputKey);
-								i3++;
+								txtboxSearchUI.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 3:
-								lblSearchPass.Text = en.decryptA(strInputKey);
-								i3++;
+								lblSearchPass.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 4:
-								txtboxSearchPass.Text = en.decryptA(strInputKey);
-								i3++;
+								txtboxSearchPass.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 5:
-								lblSearchFld1.Text = en.decryptA(strInputKey);
-								i3++;
+								lblSearchFld1.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 6:
-								txtboxSearchF1.Text = en.decryptA(strInputKey);
-								i3++;
+								txtboxSearchF1.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 7:
-								lblSearchFld2.Text = en.decryptA(strInputKey);
-								i3++;
+								lblSearchFld2.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 8:
-								txtboxSearchF2.Text = en.decryptA(strInputKey);
-								i3++;
+								txtboxSearchF2.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 9:
-								lblSearchFld3.Text = en.decryptA(strInputKey);
-								i3++;
+								lblSearchFld3.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 10:
-								txtboxSearchF3.Text= en.decryptA(strInputKey);
-								i3++;
+								txtboxSearchF3.Text= en.decryptA(strLabelOrValue);
+								slot++;
 								break;
-							// i3 stays at 11, so every later match goes through createControls.
+							// slot stays at 11, so every later match goes through createControls.
 							case 11:
-								createControls(en.decryptA(strInputKey), ref dym);
+								createControls(en.decryptA(strLabelOrValue), ref matchCount);
 								break;
 						}
 						// A later non-empty note overwrites an earlier one, so the last one wins.
 						if(!strNotes.Equals(""))
 							txtNotes.Text = en.decryptA(strNotes);
-						// dym also counts up during the fixed cases, which keeps its parity tied
-						// to the position of the match.
-						dym++;
+						// matchCount also counts up during the fixed cases, which keeps its parity
+						// tied to the position of the match.
+						matchCount++;
 					}
 				}//XML loop
 			}
@@ -731,7 +732,7 @@ namespace BRITEVIA
 				al_fields.Clear();		
 
 				ip.Enabled = false;
-				getLabelText(txtBoxLableUpdate.Text);
+				setEditedLabelText(txtBoxLableUpdate.Text);
 				panelLabel.Visible = false;
 			}
 			else
@@ -782,63 +783,63 @@ namespace BRITEVIA
 
 		/// <summary>
 		/// This is the update page version of fillFieldsXml. It fills eight fixed slots, and from
-		/// the ninth match on it builds dynamic update controls. dym starts at 2, so the ninth
-		/// match gets an even number.
+		/// the ninth match on it builds dynamic update controls. matchCount starts at 2, so the
+		/// ninth match gets an even number.
 		/// </summary>
 		public void fillFieldsXmlUpdate(string appName, string catName)
 		{
 			try
 			{
 				XmlDocument doc = px.getConnected();
-				XmlNodeList OrderNode = doc.GetElementsByTagName(FieldNms.PASSWORDS);
-				int dym= 2;
-				int i3 = 1;
+				XmlNodeList passwordsNodes = doc.GetElementsByTagName(FieldNms.PASSWORDS);
+				int matchCount= 2;
+				int slot = 1;
 				appName = en.encryptA(appName);
 				catName = en.encryptA(catName);
-				for(int x = 0; x < OrderNode[0].ChildNodes.Count; x++)
+				for(int x = 0; x < passwordsNodes[0].ChildNodes.Count; x++)
 				{
-					string strInputKey   = OrderNode[0].ChildNodes[x].InnerText;
-					string catNameXml = OrderNode[0].ChildNodes[x].Attributes[0].InnerText;
-					string appNameXml = OrderNode[0].ChildNodes[x].Attributes[1].InnerText;
-					string strNotes = OrderNode[0].ChildNodes[x].Attributes[2].InnerText;
+					string strLabelOrValue   = passwordsNodes[0].ChildNodes[x].InnerText;
+					string catNameXml = passwordsNodes[0].ChildNodes[x].Attributes[0].InnerText;
+					string appNameXml = passwordsNodes[0].ChildNodes[x].Attributes[1].InnerText;
+					string strNotes = passwordsNodes[0].ChildNodes[x].Attributes[2].InnerText;
 					if(appNameXml.Equals(appName) && catNameXml.Equals(catName))
 					{
-						switch(i3)
+						switch(slot)
 						{
 							case 1:
-								lblUpdateID.Text = en.decryptA(strInputKey);
-								i3++;
+								lblUpdateID.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 2:
-								txtboxUserId.Text = en.decryptA(strInputKey);
-								i3++;
+								txtboxUserId.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 3:
-								lblUpdatePass.Text = en.decryptA(strInputKey);
-								i3++;
+								lblUpdatePass.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 4:
-								txtboxUpdatePass.Text = en.decryptA(strInputKey);
-								i3++;
+								txtboxUpdatePass.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 5:
-								lblUpdateF1.Text = en.decryptA(strInputKey);
-								i3++;
+								lblUpdateF1.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 6:
-								txtboxF1Update.Text = en.decryptA(strInputKey);
-								i3++;
+								txtboxF1Update.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 7:
-								lbUpdateF2.Text = en.decryptA(strInputKey);
-								i3++;
+								lbUpdateF2.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 8:
-								txtboxUpdateF2.Text = en.decryptA(strInputKey);
-								i3++;
+								txtboxUpdateF2.Text = en.decryptA(strLabelOrValue);
+								slot++;
 								break;
 							case 9:
-								createControlsUpdate(en.decryptA(strInputKey),ref dym);
+								createControlsUpdate(en.decryptA(strLabelOrValue),ref matchCount);
 								break;
 						}
 						if(strNotes!="")
@@ -847,7 +848,7 @@ namespace BRITEVIA
 						// value.
 						if(appNameXml!="")
 							txtNewAppName.Text = en.decryptA(appNameXml);
-						dym++;
+						matchCount++;
 					}
 				}//XML loop
 			}

@@ -117,17 +117,17 @@ namespace BRITEVIA
 		/// Remembers which label the rename panel is editing, so later code can write the new text
 		/// back to that same label.
 		/// </summary>
-		private void setLabelText(ref Label lbls)
+		private void setEditedLabel(ref Label lbls)
 		{
-			this.lbl = lbls;
+			this.editedLabel = lbls;
 		}
 		/// <summary>
-		/// Assigns the given text to the remembered label and returns it. setLabelText must have
-		/// run first, or this.lbl is unset.
+		/// Assigns the given text to the remembered label and returns it. setEditedLabel must have
+		/// run first, or this.editedLabel is unset.
 		/// </summary>
-		private string getLabelText(string lbltxt)
+		private string setEditedLabelText(string lbltxt)
 		{
-			return this.lbl.Text = lbltxt;
+			return this.editedLabel.Text = lbltxt;
 		}
 		// Selects the label under the tapped position on the update form and shows
 		//  its text for editing.
@@ -143,7 +143,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblUpdateID);
+				this.setEditedLabel(ref this.lblUpdateID);
 			} // 2
 			else if (e.Y < 144 && e.Y > 128)
 			{
@@ -151,7 +151,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblUpdatePass);
+				this.setEditedLabel(ref this.lblUpdatePass);
 			} // 3
 			else if (e.Y < 176 && e.Y > 160)
 			{
@@ -159,7 +159,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblUpdateF1);
+				this.setEditedLabel(ref this.lblUpdateF1);
 			} // 4
 			else if (e.Y < 208 && e.Y > 192)
 			{
@@ -167,7 +167,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lbUpdateF2);
+				this.setEditedLabel(ref this.lbUpdateF2);
 			} // 5
 			else if ((e.Y < 240 && e.Y > 224) && (this.lblField1 != null))
 			{
@@ -175,7 +175,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField1);
+				this.setEditedLabel(ref this.lblField1);
 			} // 6
 			else if (e.Y < 272 && e.Y > 256 && this.lblField2 != null)
 			{
@@ -183,7 +183,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField2);
+				this.setEditedLabel(ref this.lblField2);
 			} // 7
 			else if (e.Y < 304 && e.Y > 288 && this.lblField3 != null)
 			{
@@ -191,7 +191,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField3);
+				this.setEditedLabel(ref this.lblField3);
 			} // 8
 			else if (e.Y < 336 && e.Y > 320 && this.lblField4 != null)
 			{
@@ -199,7 +199,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField4);
+				this.setEditedLabel(ref this.lblField4);
 			} // 9
 			else if (e.Y < 368 && e.Y > 352 && this.lblField5 != null)
 			{
@@ -207,7 +207,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField5);
+				this.setEditedLabel(ref this.lblField5);
 			} // 10
 			else if (e.Y < 400 && e.Y > 384 && this.lblField6 != null)
 			{
@@ -215,7 +215,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField6);
+				this.setEditedLabel(ref this.lblField6);
 			} // 11
 			else if (e.Y < 432 && e.Y > 416 && this.lblField7 != null)
 			{
@@ -223,7 +223,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField7);
+				this.setEditedLabel(ref this.lblField7);
 			} // 12
 			else if (e.Y < 464 && e.Y > 448 && this.lblField8 != null)
 			{
@@ -231,7 +231,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField8);
+				this.setEditedLabel(ref this.lblField8);
 			} // 13
 			else if (e.Y < 496 && e.Y > 480 && this.lblField9 != null)
 			{
@@ -239,7 +239,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField9);
+				this.setEditedLabel(ref this.lblField9);
 			} // 14
 			else if (e.Y < 528 && e.Y > 512 && this.lblField10 != null)
 			{
@@ -247,7 +247,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField10);
+				this.setEditedLabel(ref this.lblField10);
 			}
 			else if (e.Y < 560 && e.Y > 544 && this.lblField11 != null)
 			{
@@ -255,7 +255,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField11);
+				this.setEditedLabel(ref this.lblField11);
 			} // 16
 			else if (e.Y < 592 && e.Y > 576 && this.lblField12 != null)
 			{
@@ -263,7 +263,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField12);
+				this.setEditedLabel(ref this.lblField12);
 			} // 17
 			else if (e.Y < 624 && e.Y > 608 && this.lblField13 != null)
 			{
@@ -271,7 +271,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField13);
+				this.setEditedLabel(ref this.lblField13);
 			} // 18
 			else if (e.Y < 656 && e.Y > 640 && this.lblField14 != null)
 			{
@@ -279,7 +279,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField14);
+				this.setEditedLabel(ref this.lblField14);
 			} // 19
 			else if (e.Y < 688 && e.Y > 672 && this.lblField15 != null)
 			{
@@ -287,7 +287,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField15);
+				this.setEditedLabel(ref this.lblField15);
 			} // 20
 			else if (e.Y < 720 && e.Y > 704 && this.lblField16 != null)
 			{
@@ -295,7 +295,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField16);
+				this.setEditedLabel(ref this.lblField16);
 			} // 21
 			else if (e.Y < 752 && e.Y > 736 && this.lblField17 != null)
 			{
@@ -303,7 +303,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField17);
+				this.setEditedLabel(ref this.lblField17);
 			} // 22
 			else if (e.Y < 788 && e.Y > 768 && this.lblField18 != null)
 			{
@@ -311,7 +311,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField18);
+				this.setEditedLabel(ref this.lblField18);
 			} // 23
 		}
 		// On the handheld a tap on a label goes through to the panel beneath; on the desktop
@@ -337,7 +337,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.label1);
+				this.setEditedLabel(ref this.label1);
 			} // 1
 			else if (e.Y < 112 && e.Y > 96)
 			{
@@ -345,7 +345,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.label2);
+				this.setEditedLabel(ref this.label2);
 			} // 2
 			else if (e.Y < 144 && e.Y > 128)
 			{
@@ -353,7 +353,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.label3);
+				this.setEditedLabel(ref this.label3);
 			} // 3
 			else if (e.Y < 176 && e.Y > 160)
 			{
@@ -361,7 +361,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.label4);
+				this.setEditedLabel(ref this.label4);
 			} // 4
 			else if (e.Y < 208 && e.Y > 192)
 			{
@@ -369,7 +369,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.label5);
+				this.setEditedLabel(ref this.label5);
 			} // 5
 			else if (e.Y < 240 && e.Y > 224 && this.lblField1 != null)
 			{
@@ -377,7 +377,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField1);
+				this.setEditedLabel(ref this.lblField1);
 			} // 6
 			else if (e.Y < 272 && e.Y > 256 && this.lblField2 != null)
 			{
@@ -385,7 +385,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField2);
+				this.setEditedLabel(ref this.lblField2);
 			} // 7
 			else if (e.Y < 304 && e.Y > 288 && this.lblField3 != null)
 			{
@@ -393,7 +393,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField3);
+				this.setEditedLabel(ref this.lblField3);
 			} // 8
 			else if (e.Y < 336 && e.Y > 320 && this.lblField4 != null)
 			{
@@ -401,7 +401,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField4);
+				this.setEditedLabel(ref this.lblField4);
 			} // 9
 			else if (e.Y < 368 && e.Y > 352 && this.lblField5 != null)
 			{
@@ -409,7 +409,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField5);
+				this.setEditedLabel(ref this.lblField5);
 			} // 10
 			else if (e.Y < 400 && e.Y > 384 && this.lblField6 != null)
 			{
@@ -417,7 +417,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField6);
+				this.setEditedLabel(ref this.lblField6);
 			} // 11
 			else if (e.Y < 432 && e.Y > 416 && this.lblField7 != null)
 			{
@@ -425,7 +425,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField7);
+				this.setEditedLabel(ref this.lblField7);
 			} // 12
 			else if (e.Y < 464 && e.Y > 448 && this.lblField8 != null)
 			{
@@ -433,7 +433,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField8);
+				this.setEditedLabel(ref this.lblField8);
 			} // 13
 			else if (e.Y < 496 && e.Y > 480 && this.lblField9 != null)
 			{
@@ -441,7 +441,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField9);
+				this.setEditedLabel(ref this.lblField9);
 			} // 14
 			else if (e.Y < 528 && e.Y > 512 && this.lblField10 != null)
 			{
@@ -449,7 +449,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField10);
+				this.setEditedLabel(ref this.lblField10);
 			}
 			else if (e.Y < 560 && e.Y > 544 && this.lblField11 != null)
 			{
@@ -457,7 +457,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField11);
+				this.setEditedLabel(ref this.lblField11);
 			} // 16
 			else if (e.Y < 592 && e.Y > 576 && this.lblField12 != null)
 			{
@@ -465,7 +465,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField12);
+				this.setEditedLabel(ref this.lblField12);
 			} // 17
 			else if (e.Y < 624 && e.Y > 608 && this.lblField13 != null)
 			{
@@ -473,7 +473,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField13);
+				this.setEditedLabel(ref this.lblField13);
 			} // 18
 			else if (e.Y < 656 && e.Y > 640 && this.lblField14 != null)
 			{
@@ -481,7 +481,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField14);
+				this.setEditedLabel(ref this.lblField14);
 			} // 19
 			else if (e.Y < 688 && e.Y > 672 && this.lblField15 != null)
 			{
@@ -489,7 +489,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField15);
+				this.setEditedLabel(ref this.lblField15);
 			} // 20
 			else if (e.Y < 720 && e.Y > 704 && this.lblField16 != null)
 			{
@@ -497,7 +497,7 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField16);
+				this.setEditedLabel(ref this.lblField16);
 			} // 21
 			else if (e.Y < 752 && e.Y > 736 && this.lblField17 != null)
 			{
@@ -505,14 +505,14 @@ namespace BRITEVIA
 				this.panelLabel.Visible = true;
 				this.panelLabel.Top = 8;
 				this.panelLabel.Left = 13;
-				this.setLabelText(ref this.lblField17);
+				this.setEditedLabel(ref this.lblField17);
 			} // 22
 
 		}
 
 		/// <summary>
-		/// Closes the rename panel. The remembered label stays in this.lbl until another label is
-		/// tapped.
+		/// Closes the rename panel. The remembered label stays in this.editedLabel until another
+		/// label is tapped.
 		/// </summary>
 		private void button1_Click_1(object sender, System.EventArgs e)
 		{

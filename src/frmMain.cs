@@ -34,25 +34,25 @@ namespace BRITEVIA
 		
 		private int Fieldcount          = 4;
 		/// <summary>
-		/// yy and y start at the same label and text box positions (226 and 240) as lastPosLbl and
-		/// lastPosTxtBox, keeping the same 14 pixel offset.
+		/// searchPosLbl and searchPosTxtBox start at the same label and text box positions (226 and
+		/// 240) as lastPosLbl and lastPosTxtBox, keeping the same 14 pixel offset.
 		/// </summary>
-		private int yy                  = 226;
-		private int y                   = 240;
-		private int x                   = 0;
-		private int xx                  = 0;
+		private int searchPosLbl        = 226;
+		private int searchPosTxtBox     = 240;
+		private int searchLeftTxtBox    = 0;
+		private int searchLeftLbl       = 0;
 
 		/// <summary>
-		/// These start from the same 226 and 240 positions as yy and y above, so both sets of rows
-		/// begin at the same height.
+		/// These start from the same 226 and 240 positions as searchPosLbl and searchPosTxtBox
+		/// above, so both sets of rows begin at the same height.
 		/// </summary>
-		private int yyu                 = 226;
-		private int yu                  = 240;
-		private int xu                  = 0;
-		private int xxu                 = 0;
+		private int loadedPosLbl        = 226;
+		private int loadedPosTxtBox     = 240;
+		private int loadedLeftTxtBox    = 0;
+		private int loadedLeftLbl       = 0;
 
-		private int dd                  = 1;
-		private int ll                  = 1;
+		private int dynamicTextCount    = 1;
+		private int dynamicLabelCount   = 1;
 
 		/// <summary>
 		/// The update tab's dynamic rows use the same starting positions (226 and 240) as the add
@@ -281,7 +281,7 @@ namespace BRITEVIA
 		private System.Windows.Forms.TextBox txtOrgCatName;
 		private System.Windows.Forms.TextBox txtwhichone;
 		private System.Windows.Forms.MenuItem menuItem8;
-		private System.Windows.Forms.Label lbl;
+		private System.Windows.Forms.Label editedLabel;
  
 		#endregion
 
