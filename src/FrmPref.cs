@@ -561,7 +561,7 @@ namespace BRITEVIA
             if (cboFieldsManage.SelectedIndex != 0)
             {
                 //Clean up xml
-                string strDeleteText = (string)cboFieldsManage.Text;
+                string strDeleteText = cboFieldsManage.Text;
                 // Field names are stored encrypted, so the plain combo text is encrypted before it
                 // is matched for removal.
                 px.removeField(en.encryptA(strDeleteText));
@@ -675,12 +675,11 @@ namespace BRITEVIA
         {
             openFileDialog1.Filter = "Database File (*.dat)|*.dat";
             DialogResult result = openFileDialog1.ShowDialog();
-            string strFileName = result == DialogResult.OK ? openFileDialog1.FileName.ToString() : "";
+            string strFileName = result == DialogResult.OK ? openFileDialog1.FileName : "";
 
-            int intLength = strFileName.Length;
             // Any path shorter than 10 characters, including the empty one of a cancelled
             // dialog, leaves the box unchanged.
-            if (intLength >= 10)
+            if (strFileName.Length >= 10)
             {
                 txtdbloc.Text = strFileName;
             }
@@ -733,8 +732,7 @@ namespace BRITEVIA
 
         private void mnuCopy_Click(object sender, EventArgs e)
         {
-            TextBox activeElement = ae.getActive();
-            ae.setClipboard(activeElement.Text);
+            ae.setClipboard(ae.getActive().Text);
         }
 
         private void mnuPaste_Click(object sender, EventArgs e)
@@ -784,10 +782,9 @@ namespace BRITEVIA
         private void butSysUpdate_Click(object sender, EventArgs e)
         {
             butSysUpdate.Text = "Updating...";
-            string strpwd = this.txtNewSystemPwd.Text;
             // Here the flag argument is empty and only the new password is sent. The encrypted
             // form is trimmed before it is stored.
-            px.updateSysPwd("", en.encryptA(strpwd).Trim());
+            px.updateSysPwd("", en.encryptA(this.txtNewSystemPwd.Text).Trim());
             // The plain password is cleared from the box as soon as it has been handed off.
             txtNewSystemPwd.Text = "";
             MessageBox.Show("Your password has been updated.", "Password Update", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);

@@ -283,7 +283,6 @@ namespace BRITEVIA
 
             // The icon image is taken from the form's resources under the pictureBox14 name. If
             // that resource is renamed, the icon comes back empty.
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmMain));
             lblpic.Image = (Image)(resources.GetObject("pictureBox14.Image"));
 
             // The icon is placed 2 pixels below the label top to line up with the caption text.
@@ -399,8 +398,8 @@ namespace BRITEVIA
         /// </summary>
         private void vScrollBar3_ValueChanged(object sender, EventArgs e)
         {
-            this.panel3.Height = 176 + Convert.ToInt16(this.vScrollBar3.Value.ToString());
-            panel3.Top = -Convert.ToInt16(this.vScrollBar3.Value.ToString());
+            this.panel3.Height = 176 + this.vScrollBar3.Value;
+            panel3.Top = -this.vScrollBar3.Value;
         }
 
         /// <summary>

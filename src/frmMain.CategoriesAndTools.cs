@@ -215,9 +215,7 @@ namespace BRITEVIA
 				} while (buf[0] >= 222);
 				// An accepted byte of 0 to 221 maps to a code from 32 to 253, which is then handed
 				// to en.crypto.
-				int a = 32 + buf[0];
-		
-				pwd += en.crypto(a);
+				pwd += en.crypto(32 + buf[0]);
 			}
 			ip.Enabled = false;
 			txtGenPwd.Text = pwd;
@@ -242,8 +240,7 @@ namespace BRITEVIA
 			// method.
 			if (!listCats.Text.Equals("Undefined"))
 			{	
-				string selCat = en.encryptA(listCats.Text);
-				px.removeCat(selCat);
+				px.removeCat(en.encryptA(listCats.Text));
 				Utils.clearCatBox(ref cboboxcats);
 				listCats.Items.Clear();
 				px.LoadCats(ref listCats, ref cboboxcats);
@@ -264,8 +261,7 @@ namespace BRITEVIA
 
 		private void menuItem6_Click(object sender, System.EventArgs e)
 		{
-			TextBox tx = ae.getActive();
-			tx.SelectAll();
+			ae.getActive().SelectAll();
 		}
 
 

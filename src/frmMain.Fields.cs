@@ -99,7 +99,6 @@ namespace BRITEVIA
 			lbs.Location = new System.Drawing.Point(loadedLeftLbl + 12, loadedPosLbl);
 			lbs.Font = new System.Drawing.Font("Tahoma", 9, System.Drawing.FontStyle.Bold);
 			lbs.ForeColor = System.Drawing.Color.White;
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmMain));
             // The bullet image is taken from the form's resources under the pictureBox14 key, so
             // renaming that designer control breaks this lookup.
             pb.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox14.Image")));
@@ -492,8 +491,7 @@ namespace BRITEVIA
 			{
 				ip.Enabled = false;
 				listAdvanSearch.Items.Clear();
-				string strSearch = txtBoxAdvSearch.Text;
-				px.searchApps(ref listAdvanSearch,strSearch);
+				px.searchApps(ref listAdvanSearch,txtBoxAdvSearch.Text);
 			}
 			else
 			{
@@ -521,9 +519,7 @@ namespace BRITEVIA
 					ref al_note_pictures
 					);
 					clearLabelFields();
-					string appName = cboboxSearchApps.Text;
-					string catName = cboSearchCat.Text;
-					fillFieldsXml(appName, catName);
+					fillFieldsXml(cboboxSearchApps.Text, cboSearchCat.Text);
 			}
 		}
 
@@ -641,10 +637,9 @@ namespace BRITEVIA
 		{
 			if (!(listAdvanSearch.Text.Equals("")))
 			{
-				string a = listAdvanSearch.Text;
 				// List items must read "app | category". An item with no '|' throws an
 				// IndexOutOfRange error here.
-				string[] appdata = a.Split('|');
+				string[] appdata = listAdvanSearch.Text.Split('|');
 				string appname = appdata[0].Trim();
 				string catname = appdata[1].Trim();
 				// The app box is refilled with only the chosen app so that its text matches what
@@ -711,8 +706,7 @@ namespace BRITEVIA
 						al_fields.Add(comboBox1.Text);
 					}
 				}
-				Utils ut = new Utils();
-				ut.sortMe(ref al_fields);
+				new Utils().sortMe(ref al_fields);
 
 				// The sorted list rebuilds both combo boxes so they stay identical. The
 				// placeholder then goes back in at index 0, and al_fields is cleared for the next

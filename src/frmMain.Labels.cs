@@ -522,12 +522,12 @@ namespace BRITEVIA
 		/// <summary>
 		/// The panel grows by the scroll value and moves up by the same amount, so its lower edge
 		/// stays in place and 176 pixels remain in view. With a value of 40, Height is 216 and Top
-		/// is -40. Convert.ToInt16 throws OverflowException for any value above 32767.
+		/// is -40.
 		/// </summary>
 		private void vScrollBar1_ValueChanged_1(object sender, System.EventArgs e)
 		{
-			this.panel1.Height = 176+Convert.ToInt16(this.vScrollBar1.Value.ToString());
-			this.panel1.Top = -Convert.ToInt16(this.vScrollBar1.Value.ToString());
+			this.panel1.Height = 176+this.vScrollBar1.Value;
+			this.panel1.Top = -this.vScrollBar1.Value;
 		}
 
 		/// <summary>
@@ -535,8 +535,8 @@ namespace BRITEVIA
 		/// </summary>
 		private void vScrollBar2_ValueChanged(object sender, System.EventArgs e)
 		{
-			this.panel2.Height = 176+Convert.ToInt16(this.vScrollBar2.Value.ToString());
-			this.panel2.Top = -Convert.ToInt16(this.vScrollBar2.Value.ToString());
+			this.panel2.Height = 176+this.vScrollBar2.Value;
+			this.panel2.Top = -this.vScrollBar2.Value;
 		}
 
 		/// <summary>

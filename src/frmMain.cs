@@ -301,9 +301,6 @@ namespace BRITEVIA
 		/// </summary>
 		public frmMain()
 		{
-			// This stays empty unless the timeout toggle parses as true.
-			string issetusrlenini = "";
-
 			// The helpers are created before the demo check and the settings load, because both
 			// use them. px must exist before LoadSysTimerToggle is called.
 			en = new Encrypt();
@@ -331,11 +328,10 @@ namespace BRITEVIA
 			{
 				// The timeout value is read and applied only when the toggle is on. When it is
 				// off, setTimeoutTime is not called here at all.
-				issetusrlenini = px.LoadSysTimer();
 				// Convert.ToInt16 limits the saved timeout to -32768 through 32767. A larger
 				// number throws OverflowException, and non-numeric text throws FormatException.
 				// For example, "300" gives 300, but "40000" throws.
-				Utils.setTimeoutTime(System.Convert.ToInt16(issetusrlenini));
+				Utils.setTimeoutTime(System.Convert.ToInt16(px.LoadSysTimer()));
 			}
 			
 			// User Preferences Object
